@@ -1,0 +1,7 @@
+namespace AlroNia.BLL
+{
+    public interface IUserService
+    {
+        User GetUserByLoginAndPIN(int login, int pin);
+    }
+}

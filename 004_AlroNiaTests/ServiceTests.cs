@@ -113,10 +113,10 @@ namespace AlroNia.Tests
             var account = OpenAccount(1, 1, 100);
 
             atmService.Withdraw(account, 30);
+            Assert.Equal("Not enough money.", Assert.Throws<Exception>(() => atmService.Withdraw(account, 70.5m)).Message);
             account = atmService.GetAccountById(account.Id);
 
             Assert.Equal(70, account.Balance);
-            Assert.Equal("Not enough money.", Assert.Throws<Exception>(() => atmService.Withdraw(account, 70.5m)).Message);
             Assert.Equal(70, atmService.GetAccountById(account.Id).Balance);
             Assert.Equal("Cash amount should be more than zero.", Assert.Throws<Exception>(() => atmService.Withdraw(account, -1)).Message);
         }
@@ -129,6 +129,7 @@ namespace AlroNia.Tests
             var uahAccount = OpenAccount(1, 3, 10);
 
             atmService.ConvertCurrency(usdAccount, eurAccount, 40);
+            Assert.Equal("Not enough money.", Assert.Throws<Exception>(() => atmService.ConvertCurrency(usdAccount, eurAccount, 60.5m)).Message);
 
             Assert.Equal(60, atmService.GetAccountById(usdAccount.Id).Balance);
             Assert.Equal(30, atmService.GetAccountById(eurAccount.Id).Balance);

@@ -163,7 +163,7 @@ namespace AlroNia.BLL
                     throw new Exception("Account not found.");
                 }
 
-                if (ValidateAccountBalance(account, cashAmount))
+                if (ValidateAccountBalance(new Account { Id = dbAccount.Id, Balance = dbAccount.CashAmount }, cashAmount))
                 {
                     dbAccount.CashAmount = dbAccount.CashAmount - cashAmount;
 
@@ -212,6 +212,8 @@ namespace AlroNia.BLL
             using (var db = new Data.AlroNiaDbContext())
             {
                 var dbSourceAccount = db.Accounts.FirstOrDefault(x => x.Id == sourceAccount.Id);
+
+                ValidateAccountBalance(new Account { Id = dbSourceAccount.Id, Balance = dbSourceAccount.CashAmount }, cashAmount);
 
                 var currencyRate = GetCurrencyRate(sourceAccount, destinationAccount);
 

@@ -117,7 +117,6 @@ namespace AlroNia.Tests
             account = atmService.GetAccountById(account.Id);
 
             Assert.Equal(70, account.Balance);
-            Assert.Equal(70, atmService.GetAccountById(account.Id).Balance);
             Assert.Equal("Cash amount should be more than zero.", Assert.Throws<Exception>(() => atmService.Withdraw(account, -1)).Message);
         }
 

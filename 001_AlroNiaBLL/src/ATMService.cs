@@ -163,7 +163,7 @@ namespace AlroNia.BLL
                     throw new Exception("Account not found.");
                 }
 
-                if (ValidateAccountBalance(new Account { Id = dbAccount.Id, Balance = dbAccount.CashAmount }, cashAmount))
+                if (ValidateAccountBalance(new Account { Balance = dbAccount.CashAmount }, cashAmount))
                 {
                     dbAccount.CashAmount = dbAccount.CashAmount - cashAmount;
 
@@ -213,7 +213,7 @@ namespace AlroNia.BLL
             {
                 var dbSourceAccount = db.Accounts.FirstOrDefault(x => x.Id == sourceAccount.Id);
 
-                ValidateAccountBalance(new Account { Id = dbSourceAccount.Id, Balance = dbSourceAccount.CashAmount }, cashAmount);
+                ValidateAccountBalance(new Account { Balance = dbSourceAccount.CashAmount }, cashAmount);
 
                 var currencyRate = GetCurrencyRate(sourceAccount, destinationAccount);
 
